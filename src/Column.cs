@@ -92,11 +92,11 @@ namespace JQueryDataTablesForMVC
         {
             this.sTitle = title;
             this.mData = data;
-            // The one flag drives visibility, searching and sorting together. Serialize only
-            // writes bVisible explicitly, and when it is false it writes all three as false.
-            this.bVisible = hidden;
-            this.bSearchable = hidden;
-            this.bSortable = hidden;
+            // A hidden column is neither visible, searchable nor sortable. Serialize only writes
+            // bVisible explicitly, and when it is false it writes all three as false.
+            this.bVisible = !hidden;
+            this.bSearchable = !hidden;
+            this.bSortable = !hidden;
         }
         /// <summary>
         /// Initializes a new instance of the Column class with a defined title and data source.
@@ -110,9 +110,9 @@ namespace JQueryDataTablesForMVC
         {
             this.sTitle = title;
             this.mData = data;
-            this.bVisible = hidden;
-            this.bSearchable = hidden;
-            this.bSortable = hidden;
+            this.bVisible = !hidden;
+            this.bSearchable = !hidden;
+            this.bSortable = !hidden;
             this.sWidth = width;
         }
         /// <summary>
@@ -128,9 +128,9 @@ namespace JQueryDataTablesForMVC
         {
             this.sTitle = title;
             this.mData = data;
-            this.bVisible = hidden;
-            this.bSearchable = hidden;
-            this.bSortable = hidden;
+            this.bVisible = !hidden;
+            this.bSearchable = !hidden;
+            this.bSortable = !hidden;
             this.sWidth = width;
             this.sSorting = sorting;
         }

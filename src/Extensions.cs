@@ -38,8 +38,8 @@ namespace JQueryDataTablesForMVC
                            "</select>";
 
                 case EditorTypes.Date:
-                    // Date has no editor of its own and falls through to the empty string below.
-                    break;
+                    // The class lets the page attach jQuery UI's datepicker to the field.
+                    return "<input name='" + p.Name + "' id='" + p.Name + "' type='text' class='datepicker' />";
 
                 case EditorTypes.DropDown:
                     var html = new StringBuilder();
@@ -72,7 +72,7 @@ namespace JQueryDataTablesForMVC
                 case EditorTypes.Text:
                     return "<input name='" + p.Name + "' id='" + p.Name + "' type='text' />";
             }
-            // Any editor type without a case here, including Date, yields no markup.
+            // Any editor type without a case here yields no markup.
             return "";
         }
     }

@@ -432,7 +432,7 @@ if(!string.IsNullOrEmpty(Table.RowDataAttribute) && string.IsNullOrEmpty(Table.D
             this.Write(ToStringHelper.ToStringWithCulture(Table.Name));
             this.Write("RowEditorModalForm input[name=\"\'+p.Name+\'\"]\').val(p.Value);\r\n\t\t\t\t$(\'#");
             this.Write(ToStringHelper.ToStringWithCulture(Table.Name));
-            this.Write("RowEditorModalForm select[name=\"\'+p.Name+\'\"]\').val(p.Value);\r\n\t\t\t});\r\n\r\n\t\t\t");
+            this.Write("RowEditorModalForm select[name=\"\'+p.Name+\'\"]\').val(function(){ return $(this).children(\'option\').filter(function(){ return $(this).text().toLowerCase() === String(p.Value).toLowerCase(); }).val(); });\r\n\t\t\t});\r\n\r\n\t\t\t");
  } 
             this.Write("\t\t\t$(\"#");
             this.Write(ToStringHelper.ToStringWithCulture(Table.Name));
@@ -441,7 +441,7 @@ if(!string.IsNullOrEmpty(Table.RowDataAttribute) && string.IsNullOrEmpty(Table.D
                     "\'],\r\n\t\t\t\tshow: \'fade\',\r\n\t\t\t\thide: \'fade\',\r\n\t\t\t\twidth: ");
             this.Write(ToStringHelper.ToStringWithCulture(Table.EditDialogWidth));
             this.Write(",\r\n\t\t\t\tbuttons: {\r\n\t\t\t\t");
-            this.Write(ToStringHelper.ToStringWithCulture(Table.Editable ? "\'Update Row\': function() { var tr = $(this); $.post(\'"+Table.UpdateUrl +"\', "+Table.Name+"CreateObjectLiteralFromArray("+Table.Name+"Params)).done(function (data) { "+Table.Name+"ShowMessage(\'Record Updated\', true); "+Table.Name+"ClearParamValues("+Table.Name+"Params);"+Table.Name+"RefreshTable("+(!string.IsNullOrEmpty(Table.TableDataAttribute) ? "\'?id=\'+data" : "")+"); }).fail(function (data) { "+Table.Name+"ShowMessage(\'Update Failed: \'+data.responseText, false); }); isEdit = false; $(this).dialog(\'close\');}," : ""));
+            this.Write(ToStringHelper.ToStringWithCulture(Table.Editable ? "\'Update Row\': function() { var tr = $(this); $.each("+Table.Name+"Params, function(index, p){ var field = tr.find(\'form [name=\"\'+p.Name+\'\"]\'); if(field.length){p.Value = field.val();} }); $.post(\'"+Table.UpdateUrl +"\', "+Table.Name+"CreateObjectLiteralFromArray("+Table.Name+"Params)).done(function (data) { "+Table.Name+"ShowMessage(\'Record Updated\', true); "+Table.Name+"ClearParamValues("+Table.Name+"Params);"+Table.Name+"RefreshTable("+(!string.IsNullOrEmpty(Table.TableDataAttribute) ? "\'?id=\'+data" : "")+"); }).fail(function (data) { "+Table.Name+"ShowMessage(\'Update Failed: \'+data.responseText, false); }); isEdit = false; $(this).dialog(\'close\');}," : ""));
             this.Write("\r\n\t\t\t\t");
             this.Write(ToStringHelper.ToStringWithCulture(Table.Deletable ? "\'Delete Row\': function() { $(this).dialog(\'close\'); "+ Table.Name +"DeleteRow(row); }," : ""));
             this.Write("\r\n\t\t\t\t");
