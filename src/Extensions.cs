@@ -38,7 +38,7 @@ namespace JQueryDataTablesForMVC
                            "</select>";
 
                 case EditorTypes.Date:
-                    // The class lets the page attach jQuery UI's datepicker to the field.
+                    // Like the inline editor's date field, it is a text input with the datepicker class.
                     return "<input name='" + p.Name + "' id='" + p.Name + "' type='text' class='datepicker' />";
 
                 case EditorTypes.DropDown:
