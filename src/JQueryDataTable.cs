@@ -202,9 +202,11 @@ namespace JQueryDataTablesForMVC
         public string ToHtmlString()
         {
             // The Dialog interface gets no link columns here. Every other interface appends them
-            // to Columns, which changes the column indexes seen by Sorting and by the output.
-            if (EditableTableInterface != Interface.Dialog)
+            // to Columns once per list, so rendering again adds none. This changes the column
+            // indexes seen by Sorting and by the output.
+            if (EditableTableInterface != Interface.Dialog && _linkColumnsAddedTo != Columns)
             {
+                _linkColumnsAddedTo = Columns;
                 if (Editable && Deletable)
                 {
                     Columns.Add(new Column("EditLink"));
@@ -238,5 +240,6 @@ namespace JQueryDataTablesForMVC
         }
 
         private string _Title;
+        private List<Column> _linkColumnsAddedTo;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using System.Web;
 using System.Web.Mvc;
 
 namespace JQueryDataTablesForMVC
@@ -30,7 +31,7 @@ namespace JQueryDataTablesForMVC
             this.Write("  <div id=\"");
             this.Write(ToStringHelper.ToStringWithCulture(Table.Name));
             this.Write("AddModal\" title=\"Add Record to ");
-            this.Write(ToStringHelper.ToStringWithCulture(Table.Name));
+            this.Write(ToStringHelper.ToStringWithCulture(Table.Title));
             this.Write("?\" style=\"width:100%;display:none\">\r\n  <div id=\"");
             this.Write(ToStringHelper.ToStringWithCulture(Table.Name));
             this.Write("AddModalOverlay\" style=\"display:none;\" >\r\n\t<div style=\"width:100%\">\r\n\t\r\n\t\t<h4 sty" +
@@ -62,7 +63,7 @@ foreach(TableParameter p in Table.GetAddParams()){
  if(p.Editable){ 
             this.Write("\t\t<label>");
             this.Write(ToStringHelper.ToStringWithCulture(p.Name));
-            this.Write("</label>\r\n\t\t<br/>\r\n\t\t<div style\"display:block;width:100%\">\r\n\t\t\t");
+            this.Write("</label>\r\n\t\t<br/>\r\n\t\t<div style=\"display:block;width:100%\">\r\n\t\t\t");
             this.Write(ToStringHelper.ToStringWithCulture(p.GetEditor()));
             this.Write("\r\n\t\t</div>\r\n\t\t<br/>\t\t\r\n\t\t");
  } 
@@ -91,8 +92,8 @@ foreach(TableParameter p in Table.GetAddParams()){
             this.Write(ToStringHelper.ToStringWithCulture(Table.Name));
             this.Write("Params = [");
             this.Write(ToStringHelper.ToStringWithCulture(string.Join(",", Table.Params.Select(p => string.Format("{{ 'Name' : '{0}', 'Editable': {1}, 'ColumnIndex':{2}, 'Value':'', 'Editor':'{3}', 'IsRowID':{4}, 'DropDownList':[{5}], 'IsTableID':{6}, 'IsDataAttribute':{7}, 'DataMapping':'{8}', 'ValueMatch':'{9}' }}",
-            p.Name,p.Editable.ToString().ToLower(),p.ColumnNumber,p.Editor, p.IsRowID.ToString().ToLower(),
-            (p.DropDownList == null ? "" : string.Join(", ",p.DropDownList.Select(x => string.Format("{{ 'Value': '{0}','Key':'{1}' }}",x.Text,x.Value)))),
+            HttpUtility.JavaScriptStringEncode(p.Name),p.Editable.ToString().ToLower(),p.ColumnNumber,p.Editor, p.IsRowID.ToString().ToLower(),
+            (p.DropDownList == null ? "" : string.Join(", ",p.DropDownList.Select(x => string.Format("{{ 'Value': '{0}','Key':'{1}' }}",HttpUtility.JavaScriptStringEncode(x.Text),HttpUtility.JavaScriptStringEncode(x.Value))))),
             p.IsTableID.ToString().ToLower(),p.IsDataAttribute.ToString().ToLower(),p.DataMapping,p.ValueMatch)))));
             this.Write("];\r\n\tvar ");
             this.Write(ToStringHelper.ToStringWithCulture(Table.Name));
@@ -192,7 +193,7 @@ foreach(TableParameter p in Table.GetAddParams()){
             this.Write("\t\t");
  if(p.IsDataAttribute){ 
             this.Write("\t\t$(nRow).attr(\'data-");
-            this.Write(ToStringHelper.ToStringWithCulture(p.Name));
+            this.Write(ToStringHelper.ToStringWithCulture(HttpUtility.JavaScriptStringEncode(p.Name)));
             this.Write("\', aData.");
             this.Write(ToStringHelper.ToStringWithCulture(p.DataMapping));
             this.Write(");\r\n\t\t");
@@ -200,7 +201,7 @@ foreach(TableParameter p in Table.GetAddParams()){
             this.Write("\t\t$(nRow).children(\':nth-child(");
             this.Write(ToStringHelper.ToStringWithCulture(p.ColumnNumber));
             this.Write(")\').attr(\'data-id\',\'");
-            this.Write(ToStringHelper.ToStringWithCulture(p.Name));
+            this.Write(ToStringHelper.ToStringWithCulture(HttpUtility.JavaScriptStringEncode(p.Name)));
             this.Write("\');\r\n\t\t");
  } 
             this.Write("\t\t");

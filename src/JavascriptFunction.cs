@@ -50,7 +50,7 @@ namespace JQueryDataTablesForMVC
 
             // The settings are checked in a fixed order: ImmediateInvoke, then OnDomReady, then
             // Anonymous, then IsBodyOnly. Only the first flag that is set takes effect, and only
-            // the Anonymous and named forms use Parameters.
+            // the Anonymous and named forms use Parameters, where null gives an empty list.
             if (ImmediateInvoke) return string.Format("(function($){{ {0} }}(jQuery));", string.Join("", Body));
 
             else if (OnDomReady) return string.Format("$(function () {{ {0} }});", string.Join("", Body));
@@ -59,10 +59,9 @@ namespace JQueryDataTablesForMVC
                 
             else if (IsBodyOnly) return string.Format("{0}", string.Join("", Body));
 
-            // This is the named declaration used when no flag is set. Parameters must not be null
-            // here, because string.Join rejects a null array. The body lines here are joined with
-            // newlines, while the other forms join them with nothing in between.
-            return string.Format("function {0}({1}){{ {2} }}", Name, string.Join(", ", Parameters), string.Join("\n", Body));
+            // This is the named declaration used when no flag is set. The body lines here are
+            // joined with newlines, while the other forms join them with nothing in between.
+            return string.Format("function {0}({1}){{ {2} }}", Name, Parameters == null ? "" : string.Join(", ", Parameters), string.Join("\n", Body));
         }
     }
 }

@@ -98,6 +98,7 @@ namespace JQueryDataTablesForMVC.Tests
             var table = EditableTable();
             var html = table.ToHtmlString();
 
+            Assert.Equal(html, table.ToHtmlString());
             Assert.Equal(new[] { "Name", "Role", "EditLink", "BLANK!" }, table.Columns.Select(c => c.sTitle));
             Assert.Equal(4, Count(html, "<td class='tdfooter'>"));
             Assert.Contains("var PeopleParams = [{ 'Name' : 'Id', 'Editable': false, 'ColumnIndex':0, 'Value':'', 'Editor':'Text', 'IsRowID':true, 'DropDownList':[]", html);
@@ -105,6 +106,10 @@ namespace JQueryDataTablesForMVC.Tests
             Assert.Contains("$('body').on('click','#People td .edit'", html);
             Assert.Contains("$(td).next().html('<span class=\"cancel\"", html);
             Assert.Contains("PeopleSetParameterArrayValuesFromEditors(PeopleParams, tr);\r\n\t\t\t$.post('/People/Update', PeopleCreateObjectLiteralFromArray(PeopleParams))", html);
+
+            table = EditableTable();
+            table.Params[2].DropDownList = new[] { new SelectListItem { Value = "it's", Text = "O'Brien" } };
+            Assert.Contains("'DropDownList':[{ 'Value': 'O\\u0027Brien','Key':'it\\u0027s' }]", table.ToHtmlString());
         }
 
         [Fact]
@@ -216,6 +221,7 @@ namespace JQueryDataTablesForMVC.Tests
             Assert.Equal("function() { a();b(); }", new JavascriptFunction { Body = body, Anonymous = true }.ToString());
             Assert.Equal("a();b();", new JavascriptFunction { Body = body, IsBodyOnly = true }.ToString());
             Assert.Equal("function go(x){ a();\nb(); }", new JavascriptFunction { Name = "go", Parameters = new[] { "x" }, Body = body }.ToString());
+            Assert.Equal("function go(){ a();\nb(); }", new JavascriptFunction { Name = "go", Body = body }.ToString());
             Assert.Throws<ArgumentNullException>(() => new JavascriptFunction { Body = new string[0], IsBodyOnly = true }.ToString());
         }
 
