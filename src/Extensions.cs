@@ -56,15 +56,15 @@ namespace JQueryDataTablesForMVC
                     return html.ToString();
 
                 case EditorTypes.DropDownValue:
-                    var html1 = new StringBuilder();
-                    html1.Append("<select name='" + p.Name + "' id=\"" + p.Name + "\">");
-                    html1.Append("<option value>Select</option>");
+                    var dropDownValueHtml = new StringBuilder();
+                    dropDownValueHtml.Append("<select name='" + p.Name + "' id=\"" + p.Name + "\">");
+                    dropDownValueHtml.Append("<option value>Select</option>");
                     foreach (SelectListItem li in p.DropDownList)
                     {
-                        html1.AppendFormat("<option value='{0}'>{1}</option>", HttpUtility.HtmlAttributeEncode(li.Value), HttpUtility.HtmlEncode(li.Text));
+                        dropDownValueHtml.AppendFormat("<option value='{0}'>{1}</option>", HttpUtility.HtmlAttributeEncode(li.Value), HttpUtility.HtmlEncode(li.Text));
                     }
-                    html1.Append("</select>");
-                    return html1.ToString();
+                    dropDownValueHtml.Append("</select>");
+                    return dropDownValueHtml.ToString();
 
                 case EditorTypes.Number:
                     return "<input name='"+p.Name+"' id='"+p.Name+"' type='number' />";
